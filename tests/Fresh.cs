@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>Each test starts on an empty engine with no saved preferences.</summary>
+public abstract class Fresh
+{
+	protected Fresh ()
+	{
+		Engine.Reset ();
+		PlayerPrefs.DeleteAll ();
+		AdsManager.Instance.Calls.Clear ();
+	}
+
+	/// <summary>Stores key, value pairs as the menus would.</summary>
+	protected static void Prefs (params object[] pairs)
+	{
+		for (int i = 0; i < pairs.Length; i += 2)
+			PlayerPrefs.SetInt ((string)pairs [i], (int)pairs [i + 1]);
+	}
+
+	/// <summary>Plays the given seconds of game time at 50 frames a second.</summary>
+	protected static void Play (float seconds)
+	{
+		for (int i = 0; i < (int)System.Math.Round (seconds * 50); i++)
+			Engine.Frame (0.02f);
+	}
+
+	protected static int[] Active (GameObject[] objects)
+	{
+		List<int> on = new List<int> ();
+		for (int i = 0; i < objects.Length; i++)
+			if (objects [i].activeSelf)
+				on.Add (i);
+		return on.ToArray ();
+	}
+}
