@@ -35,6 +35,28 @@ public class Level
 	/// <summary>The bus that the level set up, tagged Player.</summary>
 	public GameObject Bus { get { return GameObject.FindGameObjectWithTag ("Player"); } }
 
+	/// <summary>Plays the given seconds of game time at 50 frames a second.</summary>
+	public static void Play (float seconds)
+	{
+		for (int i = 0; i < (int)System.Math.Round (seconds * 50); i++)
+			Engine.Frame (0.02f);
+	}
+
+	/// <summary>Drives the bus into a new trigger tagged tag and holds it there for 200 physics
+	/// steps, one a frame, then out. The step after the 200th is the one that finds 200.</summary>
+	public GameObject Hold (string tag)
+	{
+		GameObject trigger = new GameObject (tag);
+		trigger.tag = tag;
+		Collider collider = trigger.AddComponent<Collider> ();
+		for (int step = 0; step <= 200; step++) {
+			Bus.SendMessage ("OnTriggerStay", collider);
+			Engine.Frame (0.02f);
+		}
+		Bus.SendMessage ("OnTriggerExit", collider);
+		return trigger;
+	}
+
 	GameObject Make (string name, bool on = false, string tag = "Untagged")
 	{
 		GameObject g = new GameObject (name);
