@@ -87,7 +87,7 @@ public class Camera_Envirorment : MonoBehaviour {
             RenderSettings.skybox = Night_Snow;
         }
         //level 10   
-        if (PlayerPrefs.GetInt("Level_is_now") == 10)
+        if (PlayerPrefs.GetInt("Level_is") == 10)
         {
             Directional_light.GetComponent<Light>().intensity = 0.6f;
             Particle_Sys[2].transform.gameObject.SetActive(true);
