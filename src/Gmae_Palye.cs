@@ -378,9 +378,7 @@ public class Gmae_Palye : MonoBehaviour {
 	}
 
 	void Levels_false_All(){
-		// The loop bound is Bus_.Length, not Levels_.Length, so only the first Bus_.Length level
-		// objects are hidden here.
-		for (int i = 0; i < Bus_.Length; i++) {
+		for (int i = 0; i < Levels_.Length; i++) {
 			Levels_ [i].SetActive (false);
 		}
 	}
