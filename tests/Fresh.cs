@@ -21,13 +21,6 @@ public abstract class Fresh
 			PlayerPrefs.SetInt ((string)pairs [i], (int)pairs [i + 1]);
 	}
 
-	/// <summary>Plays the given seconds of game time at 50 frames a second.</summary>
-	protected static void Play (float seconds)
-	{
-		for (int i = 0; i < (int)System.Math.Round (seconds * 50); i++)
-			Engine.Frame (0.02f);
-	}
-
 	protected static int[] Active (GameObject[] objects)
 	{
 		List<int> on = new List<int> ();
