@@ -56,8 +56,6 @@ namespace UnityEngine
 			components.Add (transform);
 		}
 
-		public GameObject gameObject { get { return this; } }
-
 		public bool activeInHierarchy {
 			get { return activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
@@ -227,7 +225,6 @@ namespace UnityEngine
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			now += Time.deltaTime;
-			Time.time = (float)now;
 			for (int i = 0; i < components.Count; i++) {
 				Component c = components [i];
 				if (!c.started && c.awake && Live (c)) {
@@ -277,7 +274,7 @@ namespace UnityEngine
 			invokes.Clear ();
 			destroys.Clear ();
 			now = 0;
-			Time.time = Time.deltaTime = 0;
+			Time.deltaTime = 0;
 			Time.timeScale = 1;
 			Application.loadedLevelName = "";
 			Application.loading = null;

@@ -11,7 +11,6 @@ namespace UnityEngine
 		/// <summary>0 pauses the game: no game time passes and no invoke fires.</summary>
 		public static float timeScale = 1;
 		public static float deltaTime { get; internal set; }
-		public static float time { get; internal set; }
 	}
 
 	/// <summary>Kept in memory for the run; an int and a float stored under one key are apart, so
