@@ -200,6 +200,21 @@ public class LevelTests : Fresh
 	}
 
 	[Fact]
+	public void A_stop_fires_on_the_step_after_200_inside_and_leaving_starts_the_count_again ()
+	{
+		Level level = Start ("Level_is", 1);
+		Collider stop = Touching ("L1_stop1");
+		for (int step = 0; step < 150; step++)
+			level.Bus.SendMessage ("OnTriggerStay", stop);
+		level.Bus.SendMessage ("OnTriggerExit", stop);
+		for (int step = 0; step < 200; step++)
+			level.Bus.SendMessage ("OnTriggerStay", stop);
+		Assert.Equal (2, PlayerPrefs.GetInt ("Number_Of_Stop"));
+		level.Bus.SendMessage ("OnTriggerStay", stop);
+		Assert.Equal (1, PlayerPrefs.GetInt ("Number_Of_Stop"));
+	}
+
+	[Fact]
 	public void A_second_stop_before_any_first_stop_does_nothing ()
 	{
 		Level level = Start ("Level_is", 1);
@@ -311,14 +326,16 @@ public class LevelTests : Fresh
 	}
 
 	[Theory]
-	[InlineData ("Home_fun", "RCC_Game_Main_menu")]
-	[InlineData ("Restart_Fun", "RCC Game_Level")]
-	[InlineData ("Next_Fun", "RCC_Game_Level_selection")]
-	public void The_panel_buttons_load_their_scene (string method, string scene)
+	[InlineData ("Home_fun", "RCC_Game_Main_menu", new[] { "ShowInterstitial" })]
+	[InlineData ("Restart_Fun", "RCC Game_Level", new[] { "hideNativeAd", "HideBanner" })]
+	[InlineData ("Next_Fun", "RCC_Game_Level_selection", new string[0])]
+	public void The_panel_buttons_load_their_scene (string method, string scene, string[] ads)
 	{
 		Panel_Handler panels = Start ("Level_is", 1).Panels;
+		AdsManager.Instance.Calls.Clear ();
 		typeof(Panel_Handler).GetMethod (method).Invoke (panels, null);
 		Level.Play (0.02f);
 		Assert.Equal (scene, Application.loadedLevelName);
+		Assert.Equal (ads, AdsManager.Instance.Calls);
 	}
 }

@@ -100,13 +100,13 @@ public class TrafficTests : Fresh
 		trafic_3_Signle[] all = { junction.Current = Signal (), junction.Oppsit_Signel = Signal (), junction.Left_Signel = Signal (), junction.Right_Signel = Signal () };
 		Begin (junction);
 		string lights = "";
-		foreach (float wait in new[] { 1f, 8, 5, 12 }) {
+		foreach (float wait in new[] { 1f, 7.9f, 0.1f, 4.9f, 0.1f, 11.9f, 0.1f }) {
 			Level.Play (wait);
 			foreach (trafic_3_Signle s in all)
 				lights += "RYG" [Active (s.S_Light) [0]];
 			lights += " ";
 		}
-		Assert.Equal ("RRGG YYYY GGRR RRGG ", lights);
+		Assert.Equal ("RRGG RRGG YYYY YYYY GGRR GGRR RRGG ", lights);
 		Red_Light_On trigger = Make<Red_Light_On> ();
 		trigger.Red_LIGHT = junction;
 		Begin (trigger);
@@ -128,7 +128,9 @@ public class TrafficTests : Fresh
 		Assert.False (arrow.white_.activeSelf);
 		Level.Play (0.5f);
 		Assert.True (arrow.white_.activeSelf);
-		Level.Play (0.5f);
+		Level.Play (0.4f);
+		Assert.True (arrow.white_.activeSelf);
+		Level.Play (0.1f);
 		Assert.False (arrow.white_.activeSelf);
 	}
 
@@ -139,6 +141,7 @@ public class TrafficTests : Fresh
 		Stop_Script2 back = Make<Stop_Script2> ();
 		Begin (front, back);
 		foreach (Collider other in new[] { Touching ("Other_Car"), Touching ("Player") }) {
+			Assert.False (front.f_Park || back.B_Park);
 			front.gameObject.SendMessage ("OnTriggerStay", other);
 			back.gameObject.SendMessage ("OnTriggerStay", other);
 		}
