@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The "RCC Game_Level" scene built in code, as its scene file would lay it out: every object is
-/// made inactive, its fields are set, and Play then activates the ones the scene has on, in order,
+/// made inactive, its fields are set, and Load then activates the ones the scene has on, in order,
 /// so that each script wakes with its fields in place.
 /// </summary>
 public class Level
@@ -67,9 +67,9 @@ public class Level
 		return g;
 	}
 
-	T Add<T> (string name, bool on = true) where T : Component
+	T Add<T> (string name) where T : Component
 	{
-		return Make (name, on).AddComponent<T> ();
+		return Make (name, true).AddComponent<T> ();
 	}
 
 	GameObject[] Many (string name, int count)
