@@ -145,15 +145,16 @@ public class Level
 		// Six buses, each with its own body, scoring and tank; Gmae_Palye turns on the chosen one.
 		Image fuel = Add<Image> ("F_Bar_Image");
 		Setup.Bus_ = new GameObject[6];
+		Fine_On_hit_Other first = null;
 		for (int i = 0; i < 6; i++) {
 			GameObject bus = Setup.Bus_ [i] = Make ("Bus_" + i, false, "Player");
 			bus.AddComponent<Rigidbody> ();
 			Fine_On_hit_Other scoring = bus.AddComponent<Fine_On_hit_Other> ();
-			if (i == 0)
-				Wire (scoring);
+			if (first == null)
+				Wire (first = scoring);
 			else
 				foreach (FieldInfo f in typeof(Fine_On_hit_Other).GetFields (BindingFlags.Instance | BindingFlags.Public))
-					f.SetValue (scoring, f.GetValue (Setup.Bus_ [0].GetComponent<Fine_On_hit_Other> ()));
+					f.SetValue (scoring, f.GetValue (first));
 			bus.AddComponent<Fule_Bar> ().F_Bar_Image = fuel;
 		}
 	}
