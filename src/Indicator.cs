@@ -154,15 +154,11 @@ public class Indicator : MonoBehaviour {
 		
 	}
 
-	/// <summary>
-	/// The right indicator objects are turned on before the state check, so in the off branch they
-	/// are switched back off straight away.
-	/// </summary>
 	public void Right(){
 		CancelInvoke ("Left_off");
 		CancelInvoke ("Left_ONN");
-		Indicat_right_on.SetActive (true);
-		Indicat_right_inn.SetActive (true);
+		Indicat_Left_on.SetActive (false);
+		Indicat_Left_inn.SetActive (false);
 
 		if (Right_on == false && Caution == false) {
 			Right_on = true;

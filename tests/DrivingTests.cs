@@ -46,6 +46,7 @@ public class DrivingTests : Fresh
 		buttons.Left_Indicator ();
 		Level.Play (0.2f);
 		buttons.Right_Indicator ();
+		Assert.False (lights.Indicat_Left_on.activeSelf || lights.Indicat_Left_inn.activeSelf);
 		Assert.False (Ever (2, () => lights.Indicat_Left.enabled));
 		buttons.Right_Indicator ();
 		buttons.Caution_Light ();
