@@ -146,15 +146,15 @@ public class Tousch_Orbit : MonoBehaviour
 
 	}
 	/// <summary>
-	/// Angles beyond ±180 are shifted by 180, then clamped. For example, 200 becomes 20, which is
+	/// Angles beyond ±180 are shifted by 360, then clamped. For example, 350 becomes -10, which is
 	/// inside -40..80.
 	/// </summary>
 	static float ClampAngle (float angle, float min, float max)
 	{
 		if (angle < -180)
-			angle += 180;
+			angle += 360;
 		if (angle > 180)
-			angle -= 180;
+			angle -= 360;
 		return Mathf.Clamp (angle, min, max);
 	}
 

@@ -150,6 +150,17 @@ public class DrivingTests : Fresh
 	}
 
 	[Fact]
+	public void A_camera_that_the_scene_pitches_down_keeps_that_pitch ()
+	{
+		Tousch_Orbit orbit = Make<Tousch_Orbit> ();
+		orbit.target = new GameObject ("target").transform;
+		orbit.transform.eulerAngles = new Vector3 (-10, 0, 0);
+		Begin (orbit);
+		Assert.Equal (9.745f, orbit.transform.eulerAngles.x, 3);
+		Assert.True (orbit.transform.position.z < 0);
+	}
+
+	[Fact]
 	public void A_pinch_zooms_by_a_unit_for_100_px_and_stays_within_5_and_100 ()
 	{
 		Tousch_Orbit orbit = Make<Tousch_Orbit> ();
