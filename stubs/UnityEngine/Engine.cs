@@ -301,7 +301,7 @@ namespace UnityEngine
 				c.awake = true;
 				Call (c, "Awake");
 			}
-			if (!c.destroyed && c.gameObject.activeInHierarchy && Enabled (c))
+			if (Live (c))
 				Call (c, "OnEnable");
 		}
 
@@ -311,7 +311,7 @@ namespace UnityEngine
 				return;
 			Component c = obj as Component;
 			if (c != null) {
-				if (c.awake && c.gameObject.activeInHierarchy && Enabled (c))
+				if (c.awake && Live (c))
 					Call (c, "OnDisable");
 				c.destroyed = true;
 				c.gameObject.components.Remove (c);
