@@ -110,8 +110,7 @@ public class Fine_On_hit_Other : MonoBehaviour
 
 			}
 
-			// The score may go below zero; Complete turns a negative score into cash with its sign
-			// removed.
+			// The score may go below zero; Complete then takes it from the cash.
 			PlayerPrefs.SetInt ("Current_Scroe", PlayerPrefs.GetInt ("Current_Scroe") - 50);
 
 
@@ -717,7 +716,7 @@ public class Fine_On_hit_Other : MonoBehaviour
 		if (PlayerPrefs.GetInt ("Current_Scroe") <= 0) {
 			
 			
-			PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash") - PlayerPrefs.GetInt ("Current_Scroe"));
+			PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash") + PlayerPrefs.GetInt ("Current_Scroe"));
 			
 			
 		}

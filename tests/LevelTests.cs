@@ -285,13 +285,13 @@ public class LevelTests : Fresh
 	}
 
 	[Fact]
-	public void Completing_pays_a_negative_score_without_its_sign_and_never_lowers_progress ()
+	public void Completing_takes_a_negative_score_from_the_cash_and_never_lowers_progress ()
 	{
 		Level level = Start ("Level_is", 3);
 		Prefs ("Current_Scroe", -600, "Cash", 1000, "num_Of_Level_Comp", 5);
 		level.Bus.SendMessage ("Complete");
 		Assert.Equal (5, PlayerPrefs.GetInt ("num_Of_Level_Comp"));
-		Assert.Equal (1100, PlayerPrefs.GetInt ("Cash"));
+		Assert.Equal (900, PlayerPrefs.GetInt ("Cash"));
 	}
 
 	[Fact]
