@@ -82,7 +82,7 @@ public class Racing_Completion : MonoBehaviour {
 			if(PlayerPrefs.GetInt ("Racing_num_Of_Level_Comp") < 3)
 			{
 
-				PlayerPrefs.SetInt ("Racing_num_Of_Level_Comp", 4);
+				PlayerPrefs.SetInt ("Racing_num_Of_Level_Comp", 3);
 			}
 
 		}
@@ -91,7 +91,7 @@ public class Racing_Completion : MonoBehaviour {
 			if(PlayerPrefs.GetInt ("Racing_num_Of_Level_Comp") < 4)
 			{
 
-				PlayerPrefs.SetInt ("Racing_num_Of_Level_Comp", 5);
+				PlayerPrefs.SetInt ("Racing_num_Of_Level_Comp", 4);
 			}
 
 		}

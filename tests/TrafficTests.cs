@@ -176,16 +176,19 @@ public class TrafficTests : Fresh
 		Assert.True (line.gameObject.activeSelf);
 	}
 
-	[Fact]
-	public void The_player_first_at_the_line_wins_the_race ()
+	[Theory]
+	[InlineData (3, 60)]
+	[InlineData (4, 100)]
+	public void The_player_first_at_the_line_wins_the_race_and_its_progress (int race, float seconds)
 	{
-		Racing_Completion line = Finish (3);
-		Level.Play (60);
+		Prefs ("Racing_num_Of_Level_Comp", race - 1);
+		Racing_Completion line = Finish (race);
+		Level.Play (seconds);
 		line.gameObject.SendMessage ("OnTriggerEnter", Touching ("Player"));
 		Assert.True (line.Animated_Camera.activeSelf);
 		Level.Play (1);
 		Assert.Equal (500, PlayerPrefs.GetInt ("Current_Scroe"));
-		Assert.Equal (4, PlayerPrefs.GetInt ("Racing_num_Of_Level_Comp"));
+		Assert.Equal (race, PlayerPrefs.GetInt ("Racing_num_Of_Level_Comp"));
 		Assert.True (line.panel_handler_Obj.Rac_Comp_Panel.activeSelf);
 	}
 
