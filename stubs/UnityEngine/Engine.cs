@@ -233,7 +233,7 @@ namespace UnityEngine
 				}
 			}
 			Each ("Update");
-			while (Time.timeScale > 0) {
+			while (Time.deltaTime > 0) {
 				Pending next = null;
 				foreach (Pending p in invokes)
 					if (p.time <= now + Slack && (next == null || p.time < next.time))

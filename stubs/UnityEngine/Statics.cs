@@ -8,7 +8,8 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		/// <summary>0 pauses the game: no game time passes and no invoke fires.</summary>
+		/// <summary>0 pauses the game from the next frame on: no game time passes and no invoke fires;
+		/// invokes already due in the frame that sets it still run.</summary>
 		public static float timeScale = 1;
 		public static float deltaTime { get; internal set; }
 	}
