@@ -3,6 +3,7 @@ using UnityEngine;
 public class Racing_Completion : MonoBehaviour {
 	public Panel_Handler panel_handler_Obj;
 	public GameObject Animated_Camera;
+	bool decided;
 	// Use this for initialization
 	void Start () {
 		// The finish line stays hidden until finish runs. It waits 60 s for level 3, 100 s for
@@ -41,6 +42,9 @@ public class Racing_Completion : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider col)
 	{
+		if (decided)
+			return;
+		decided = true;
 		print ("Jordan ");
 		Animated_Camera.SetActive (true);
 		// The first collider to reach the line decides the result: a non-player fails the race.

@@ -186,10 +186,13 @@ public class TrafficTests : Fresh
 		Level.Play (seconds);
 		line.gameObject.SendMessage ("OnTriggerEnter", Touching ("Player"));
 		Assert.True (line.Animated_Camera.activeSelf);
+		line.gameObject.SendMessage ("OnTriggerEnter", Touching ("Player"));
+		line.gameObject.SendMessage ("OnTriggerEnter", Touching ("Other_Car"));
 		Level.Play (1);
 		Assert.Equal (500, PlayerPrefs.GetInt ("Current_Scroe"));
 		Assert.Equal (race, PlayerPrefs.GetInt ("Racing_num_Of_Level_Comp"));
 		Assert.True (line.panel_handler_Obj.Rac_Comp_Panel.activeSelf);
+		Assert.False (line.panel_handler_Obj.Rac_Fail_Panel.activeSelf);
 	}
 
 	[Fact]
