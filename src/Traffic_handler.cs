@@ -39,7 +39,7 @@ public class Traffic_handler : MonoBehaviour {
 
 					Level_5_traffic [1].SetActive (true);
 				} else if (PlayerPrefs.GetInt ("Level_is") == 6) {
-					Level_5_traffic [2].SetActive (false);
+					Level_5_traffic [2].SetActive (true);
 				} else if (PlayerPrefs.GetInt ("Level_is") == 7) {
 					Level_5_traffic [3].SetActive (true);
 				} else if (PlayerPrefs.GetInt ("Level_is") == 8) {

@@ -87,6 +87,7 @@ public class LevelTests : Fresh
 	[InlineData (1, 0, 0, true, false, false, new int[0])]
 	[InlineData (0, 1, 0, false, true, true, new[] { 0, 1, 2, 3 })]
 	[InlineData (0, 0, 5, true, true, false, new[] { 1 })]
+	[InlineData (0, 0, 6, true, true, false, new[] { 2 })]
 	[InlineData (0, 0, 2, false, true, false, new int[0])]
 	public void Traffic_turns_on_the_groups_of_the_level (int race, int free, int number, bool parentBefore, bool parent, bool signal, int[] groups)
 	{
