@@ -97,6 +97,8 @@ public class AI_Cars : MonoBehaviour {
     {
         if (other.tag == "Player")
         {
+            // A Run queued by an earlier exit would drive the car into the returning player.
+            CancelInvoke("Run");
             ms_agent.speed = 0;
             HeadLightMain.SetActive(true);
             Ms_hornControl(true);
@@ -117,8 +119,6 @@ public class AI_Cars : MonoBehaviour {
     {
         if (other.tag == "Player")
         {
-            // Each exit queues its own Run, so several quick exits can restart the car while the
-            // player is back inside.
             Invoke("Run",10);
         }
     }

@@ -46,6 +46,12 @@ public class TrafficTests : Fresh
 		Assert.False (car.GetComponent<Animation> ().isPlaying);
 		car.gameObject.SendMessage ("OnTriggerExit", player);
 		Level.Play (9.9f);
+		car.gameObject.SendMessage ("OnTriggerEnter", player);
+		Level.Play (0.1f);
+		Assert.Equal (0, agent.speed);
+		Assert.True (car.GetComponent<AudioSource> ().isPlaying);
+		car.gameObject.SendMessage ("OnTriggerExit", player);
+		Level.Play (9.9f);
 		Assert.Equal (0, agent.speed);
 		Level.Play (0.1f);
 		Assert.Equal (10, agent.speed);
