@@ -103,6 +103,7 @@ public class Indicator : MonoBehaviour {
 	public void Left(){
 		CancelInvoke ("Right_ONN");
 		CancelInvoke ("Right_off");
+		Right_on = false;
 		Indicat_right_on.SetActive (false);
 		Indicat_right_inn.SetActive (false);
 
@@ -157,6 +158,7 @@ public class Indicator : MonoBehaviour {
 	public void Right(){
 		CancelInvoke ("Left_off");
 		CancelInvoke ("Left_ONN");
+		Left_on = false;
 		Indicat_Left_on.SetActive (false);
 		Indicat_Left_inn.SetActive (false);
 

@@ -48,6 +48,10 @@ public class DrivingTests : Fresh
 		buttons.Right_Indicator ();
 		Assert.False (lights.Indicat_Left_on.activeSelf || lights.Indicat_Left_inn.activeSelf);
 		Assert.False (Ever (2, () => lights.Indicat_Left.enabled));
+		buttons.Left_Indicator ();
+		Assert.True (lights.Indicat_Left.enabled);
+		buttons.Right_Indicator ();
+		Assert.True (lights.Indicat_right.enabled);
 		buttons.Right_Indicator ();
 		buttons.Caution_Light ();
 		Assert.True (lights.Caution_Left.enabled && lights.Caution_right.enabled);
