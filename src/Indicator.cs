@@ -193,7 +193,7 @@ public class Indicator : MonoBehaviour {
 
 	/// <summary>
 	/// Hazard toggle used by the buttons. It stops every signal and hazard loop before starting or
-	/// stopping, so only one blink loop runs. Left_on and Right_on are not cleared here.
+	/// stopping, so only one blink loop runs, and switches both turn signals off.
 	/// </summary>
 	public void Cation_New(){
 
@@ -203,6 +203,12 @@ public class Indicator : MonoBehaviour {
 		CancelInvoke ("Left_ONN");
 		CancelInvoke ("Right_ONN");
 		CancelInvoke ("Right_off");
+		Left_on = false;
+		Right_on = false;
+		Indicat_Left_on.SetActive (false);
+		Indicat_Left_inn.SetActive (false);
+		Indicat_right_on.SetActive (false);
+		Indicat_right_inn.SetActive (false);
 
 		Caution_On.SetActive (false);
 		Indicat_Left.enabled = false;

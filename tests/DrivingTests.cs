@@ -64,6 +64,19 @@ public class DrivingTests : Fresh
 	}
 
 	[Fact]
+	public void The_hazard_ends_a_blinking_signal_so_its_next_press_starts_it ()
+	{
+		Indicator_Bus buttons;
+		Indicator lights = Lights (out buttons);
+		buttons.Left_Indicator ();
+		buttons.Caution_Light ();
+		buttons.Caution_Light ();
+		Assert.False (lights.Indicat_Left_on.activeSelf || lights.Indicat_Left_inn.activeSelf);
+		buttons.Left_Indicator ();
+		Assert.True (lights.Indicat_Left.enabled);
+	}
+
+	[Fact]
 	public void The_old_hazard_blinks_the_indicator_lights_every_0_6_s ()
 	{
 		Indicator_Bus buttons;
