@@ -71,8 +71,8 @@ public class AI_Cars : MonoBehaviour {
             }
 
             // A point counts as reached within 5 units of the path end, measured to
-            // pathEndPosition rather than the waypoint itself.
-            if (Vector3.Distance(transform.position, EndDist) < 5)
+            // pathEndPosition rather than the waypoint itself, once its path is found.
+            if (!ms_agent.pathPending && Vector3.Distance(transform.position, EndDist) < 5)
             {
 
                 // After the last waypoint the route wraps to index 0, so a route of 4 points runs

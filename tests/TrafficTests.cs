@@ -30,7 +30,7 @@ public class TrafficTests : Fresh
 			if (!agent.pathEndPosition.Equals (route [route.Count - 1]))
 				route.Add (agent.pathEndPosition);
 		}
-		Assert.Equal (new[] { points [0], points [1], points [2], points [0], points [1] }, route.GetRange (0, 5));
+		Assert.Equal (new[] { Vector3.zero, points [0], points [1], points [2], points [0] }, route.GetRange (0, 5));
 	}
 
 	[Fact]

@@ -83,17 +83,26 @@ namespace UnityEngine.AI
 		public int avoidancePriority = 50;
 		public bool autoRepath = true;
 		public bool hasPath { get; private set; }
-		public Vector3 pathEndPosition { get; private set; }
+		/// <summary>A new destination's path is found at the agent's next update.</summary>
+		public bool pathPending { get; private set; }
+		Vector3 destination, end;
+		/// <summary>The end of the current path; the agent's own position while it has none.</summary>
+		public Vector3 pathEndPosition { get { return hasPath ? end : transform.position; } }
 
 		public bool SetDestination (Vector3 target)
 		{
-			pathEndPosition = target;
-			hasPath = true;
+			destination = target;
+			pathPending = !hasPath || !target.Equals (end);
 			return true;
 		}
 
 		void Update ()
 		{
+			if (pathPending) {
+				end = destination;
+				hasPath = true;
+				pathPending = false;
+			}
 			Vector3 to = pathEndPosition - transform.position;
 			float step = speed * Time.deltaTime;
 			if (hasPath)
