@@ -41,7 +41,9 @@ public class Setting_Contorl : MonoBehaviour {
 	/// </summary>
 	public void Steering()
 	{
-		
+		steering_Var = true;
+		Tilt_Var = false;
+		Button_var = false;
 		RCCCarControllerV2.Rcc_car.steeringWheelControl = true;
 		RCCCarControllerV2.Rcc_car.useAccelerometerForSteer = false;
 		RCCCarControllerV2.Rcc_car.Set_Controle();
