@@ -189,8 +189,8 @@ public class Fule_Bar : MonoBehaviour
 	{
 
 		// An empty tank fails the level only in normal levels; free mode and race levels keep
-		// driving. Update keeps running after this, so Refill is invoked again on every frame
-		// while the tank is empty.
+		// driving. Update keeps running after this, so Refill is queued again only once the
+		// last one has run.
 		if (Input_2 <= 0.0f) {
 
 			if (PlayerPrefs.GetInt ("Free_mode") != 1) {
@@ -198,7 +198,8 @@ public class Fule_Bar : MonoBehaviour
 					gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 				
 
-					Invoke ("Refill", 0.5f);
+					if (!IsInvoking ("Refill"))
+						Invoke ("Refill", 0.5f);
 				}
 
 			

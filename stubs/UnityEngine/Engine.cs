@@ -165,6 +165,8 @@ namespace UnityEngine
 			Engine.invokes.RemoveAll (p => p.target == this && p.method == methodName);
 		}
 
+		public bool IsInvoking (string methodName) { return Engine.invokes.Exists (p => p.target == this && p.method == methodName); }
+
 		public static void print (object message) { Debug.Log (message); }
 	}
 
