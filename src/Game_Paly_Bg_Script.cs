@@ -17,11 +17,11 @@ public class Game_Paly_Bg_Script : MonoBehaviour
 	{
 		
 		
-		// The static flag makes the first copy persist; later copies destroy themselves.
-		// Audio.Play still runs after the destroy call.
+		// The static flag makes the first copy persist; later copies destroy themselves and
+		// leave the music playing as it is.
 		if (Instance) {
 			DestroyImmediate (this.gameObject);
-		
+			return;
 		}
 		audio.Play ();
 
