@@ -99,6 +99,13 @@ public class Racing_Completion : MonoBehaviour {
 			}
 
 		}
+		if(PlayerPrefs.GetInt("Rac_Level_is")==5)
+		{
+			if(PlayerPrefs.GetInt ("Racing_num_Of_Level_Comp") < 5)
+			{
+				PlayerPrefs.SetInt ("Racing_num_Of_Level_Comp", 5);
+			}
+		}
 	}
 	// Update is called once per frame
 	void Update () {

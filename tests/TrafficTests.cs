@@ -185,6 +185,7 @@ public class TrafficTests : Fresh
 	[Theory]
 	[InlineData (3, 60)]
 	[InlineData (4, 100)]
+	[InlineData (5, 110)]
 	public void The_player_first_at_the_line_wins_the_race_and_its_progress (int race, float seconds)
 	{
 		Prefs ("Racing_num_Of_Level_Comp", race - 1);
