@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 19-23: driving the bus.</summary>
+/// <summary>Driving the bus.</summary>
 public class DrivingTests : Fresh
 {
 	static Indicator Lights (out Indicator_Bus buttons)

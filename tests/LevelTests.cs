@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9-18: the game level as the example builds it.</summary>
+/// <summary>The game level as the example builds it.</summary>
 public class LevelTests : Fresh
 {
 	static Level Start (params object[] prefs)

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-/// <summary>Jobs 1-8: menus, ads and the bus shop.</summary>
+/// <summary>Menus, ads and the bus shop.</summary>
 public class MenuTests : Fresh
 {
 	static AudioSource MenuSound ()

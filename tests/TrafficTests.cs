@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
 
-/// <summary>Jobs 24-30: traffic, signals, parking bays and races.</summary>
+/// <summary>Traffic, signals, parking bays and races.</summary>
 public class TrafficTests : Fresh
 {
 	static AI_Cars Car (params Vector3[] points)
