@@ -22,28 +22,28 @@ public class Car_Fornt : MonoBehaviour {
     /// </summary>
     void OnTriggerStay(Collider col)
     {
-        if (col.GetComponent<Collider>().gameObject.tag == "Other_Car")
+        if (col.gameObject.tag == "Other_Car")
         {
             object_Ho_Move.Pause();
 
         }
 
-        else if (col.GetComponent<Collider>().gameObject.tag == "Player")
+        else if (col.gameObject.tag == "Player")
         {
             object_Ho_Move.Pause();
 
         }
-        else if (col.GetComponent<Collider>().gameObject.tag == "Red_signel" && col.GetComponent<Collider>().gameObject.GetComponent<trafic_3_Signle>().S_Light[0].activeInHierarchy == true)  //red
+        else if (col.gameObject.tag == "Red_signel" && col.gameObject.GetComponent<trafic_3_Signle>().S_Light[0].activeInHierarchy == true)  //red
         {
             object_Ho_Move.Pause();
 
         }
-        else if (col.GetComponent<Collider>().gameObject.tag == "Red_signel" && col.GetComponent<Collider>().gameObject.GetComponent<trafic_3_Signle>().S_Light[1].activeInHierarchy == true) //yellow
+        else if (col.gameObject.tag == "Red_signel" && col.gameObject.GetComponent<trafic_3_Signle>().S_Light[1].activeInHierarchy == true) //yellow
         {
             object_Ho_Move.Resume();
 
         }
-        else if (col.GetComponent<Collider>().gameObject.tag == "Red_signel" && col.GetComponent<Collider>().gameObject.GetComponent<trafic_3_Signle>().S_Light[2].activeInHierarchy == true) //green
+        else if (col.gameObject.tag == "Red_signel" && col.gameObject.GetComponent<trafic_3_Signle>().S_Light[2].activeInHierarchy == true) //green
         {
             object_Ho_Move.Resume();
 
@@ -60,17 +60,17 @@ public class Car_Fornt : MonoBehaviour {
     /// </summary>
     void OnTriggerExit(Collider col)
     {
-        if (col.GetComponent<Collider>().gameObject.tag == "Other_Car")
+        if (col.gameObject.tag == "Other_Car")
         {
             object_Ho_Move.Resume();
         }
-        else if (col.GetComponent<Collider>().gameObject.tag == "Player")
+        else if (col.gameObject.tag == "Player")
         {
             object_Ho_Move.Resume();
 
         }
 
-        else if (col.GetComponent<Collider>().gameObject.tag == "Red_signel" && col.GetComponent<Collider>().gameObject.GetComponent<trafic_3_Signle>().S_Light[0].activeInHierarchy == false)
+        else if (col.gameObject.tag == "Red_signel" && col.gameObject.GetComponent<trafic_3_Signle>().S_Light[0].activeInHierarchy == false)
         {
             object_Ho_Move.Resume();
 

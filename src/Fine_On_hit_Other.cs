@@ -147,7 +147,7 @@ public class Fine_On_hit_Other : MonoBehaviour
 	{
 		if (Counter == 200) {
 
-			if (col.GetComponent<Collider>().tag == "Petrol") {
+			if (col.tag == "Petrol") {
 
 				Player_Is = GameObject.FindGameObjectWithTag ("Player");
 
@@ -178,7 +178,7 @@ public class Fine_On_hit_Other : MonoBehaviour
 
 
 
-			if (col.GetComponent<Collider>().tag == "L1_stop1") {
+			if (col.tag == "L1_stop1") {
 
 
 				// Only bus values 0, 1 and 5 have a passenger model; any other value shows none.
@@ -244,7 +244,7 @@ public class Fine_On_hit_Other : MonoBehaviour
 			if (pick_drop == true) {
 
 
-				if (col.GetComponent<Collider>().tag == "L1_stop2") {
+				if (col.tag == "L1_stop2") {
 
 
 					Sit_Now = true;

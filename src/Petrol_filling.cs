@@ -10,7 +10,7 @@ public class Petrol_filling : MonoBehaviour {
 	}
 	void OnTriggerStay(Collider col)
 	{
-		if (col.GetComponent<Collider> ().tag == "Player") {
+		if (col.tag == "Player") {
 		}
 	}
 	void UnFreez()

@@ -49,7 +49,7 @@ public class Racing_Completion : MonoBehaviour {
 		Animated_Camera.SetActive (true);
 		// The first collider to reach the line decides the result: a non-player fails the race.
 		// The camera switches in either case.
-		if(col.GetComponent<Collider>().tag=="Player")
+		if(col.tag=="Player")
 		{
 			Invoke ("Complete", 1f);
 		}

@@ -10,7 +10,7 @@ public class Red_Light_On : MonoBehaviour {
 	{
 		// Only an object tagged "Player" turns the light red. Other cars entering the trigger
 		// leave it unchanged.
-		if(col.GetComponent<Collider>().gameObject.tag=="Player")
+		if(col.gameObject.tag=="Player")
 		{
 			Red_LIGHT.REd_On ();
 		}

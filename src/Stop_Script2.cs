@@ -14,14 +14,14 @@ public class Stop_Script2 : MonoBehaviour {
 	/// </summary>
 	void OnTriggerStay(Collider col)
 	{
-		if (col.GetComponent<Collider> ().gameObject.tag == "Player") {
+		if (col.gameObject.tag == "Player") {
 			B_Park = true;
 
 		}
 	}
 	void OnTriggerExit(Collider col)
 	{
-		if (col.GetComponent<Collider> ().gameObject.tag == "Player") {
+		if (col.gameObject.tag == "Player") {
 			B_Park = false;
 
 		}
