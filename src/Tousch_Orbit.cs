@@ -52,7 +52,7 @@ public class Tousch_Orbit : MonoBehaviour
 		distanceCurrent = distanceInitial; 
 
 		// Freezing rotation keeps physics from turning the camera against the orbit.
-		if ((bool)GetComponent<Rigidbody> ()) {
+		if (GetComponent<Rigidbody> ()) {
 			GetComponent<Rigidbody> ().freezeRotation = true;
 
 		}
@@ -170,8 +170,7 @@ public class Tousch_Orbit : MonoBehaviour
 	}
 
 	Vector3 getAccelerometer(Vector3 accelerator) {
-		Vector3 accel = calibrationMatrix.MultiplyVector(accelerator);
-		return accel;
+		return calibrationMatrix.MultiplyVector(accelerator);
 	}
 
 
