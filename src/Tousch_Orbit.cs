@@ -165,7 +165,7 @@ public class Tousch_Orbit : MonoBehaviour
 	void calibrateAccelerometer() {
 		Vector3 accelerationSnapshot = Input.acceleration;
 		Quaternion rotateQuaternion = Quaternion.FromToRotation(new Vector3(352.1544f, 0.0f, 0.0f), accelerationSnapshot);
-		Matrix4x4 matrix = Matrix4x4.TRS(Vector3.zero, rotateQuaternion, new Vector3(1.0f, 1.0f, 1.0f));
+		Matrix4x4 matrix = Matrix4x4.TRS(Vector3.zero, rotateQuaternion, Vector3.one);
 		calibrationMatrix = matrix.inverse;
 	}
 
