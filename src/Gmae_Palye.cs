@@ -161,7 +161,7 @@ public class Gmae_Palye : MonoBehaviour {
 				// Racing levels 1 to 3 start 30 units along -X from R_1_3_Pos. Level 1 also turns
 				// the bus 270 degrees about Y, while levels 2 and 3 keep the marker's rotation.
 				Bus_ [0].transform.position = R_1_3_Pos.transform.position+ new Vector3(-30,0,0);
-				Bus_ [0].transform.eulerAngles = R_1_3_Pos.transform.eulerAngles + new Vector3 (0, 0, 0) + new Vector3 (0,270,0);
+				Bus_ [0].transform.eulerAngles = R_1_3_Pos.transform.eulerAngles + new Vector3 (0,270,0);
 			}
 
 			if (PlayerPrefs.GetInt ("Rac_Level_is") == 4||PlayerPrefs.GetInt ("Rac_Level_is") == 5) {
@@ -175,7 +175,7 @@ public class Gmae_Palye : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("Rac_Level_is") == 3||PlayerPrefs.GetInt ("Rac_Level_is") == 2) {
 
 				Bus_ [0].transform.position = R_1_3_Pos.transform.position+ new Vector3(-30,0,0);
-				Bus_ [0].transform.eulerAngles = R_1_3_Pos.transform.eulerAngles + new Vector3 (0, 0, 0);
+				Bus_ [0].transform.eulerAngles = R_1_3_Pos.transform.eulerAngles;
 			}
 
 
@@ -205,7 +205,7 @@ public class Gmae_Palye : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("Rac_Level_is") == 3||PlayerPrefs.GetInt ("Rac_Level_is") == 2) {
 
 				Bus_ [1].transform.position = R_1_3_Pos.transform.position+ new Vector3(-30,0,0);
-				Bus_ [1].transform.eulerAngles = R_1_3_Pos.transform.eulerAngles + new Vector3 (0, 0, 0);
+				Bus_ [1].transform.eulerAngles = R_1_3_Pos.transform.eulerAngles;
 			}
 
 
@@ -233,7 +233,7 @@ public class Gmae_Palye : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("Rac_Level_is") == 3||PlayerPrefs.GetInt ("Rac_Level_is") == 2) {
 
 				Bus_ [2].transform.position = R_1_3_Pos.transform.position+ new Vector3(-30,0,0);
-				Bus_ [2].transform.eulerAngles = R_1_3_Pos.transform.eulerAngles + new Vector3 (0, 0, 0);
+				Bus_ [2].transform.eulerAngles = R_1_3_Pos.transform.eulerAngles;
 			}
 
 		}
@@ -261,7 +261,7 @@ public class Gmae_Palye : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("Rac_Level_is") == 3||PlayerPrefs.GetInt ("Rac_Level_is") == 2) {
 
 				Bus_ [3].transform.position = R_1_3_Pos.transform.position+ new Vector3(-30,0,0);
-				Bus_ [3].transform.eulerAngles = R_1_3_Pos.transform.eulerAngles + new Vector3 (0, 0, 0);
+				Bus_ [3].transform.eulerAngles = R_1_3_Pos.transform.eulerAngles;
 			}
 
 		}
@@ -290,7 +290,7 @@ public class Gmae_Palye : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("Rac_Level_is") == 3||PlayerPrefs.GetInt ("Rac_Level_is") == 2) {
 
 				Bus_ [4].transform.position = R_1_3_Pos.transform.position+ new Vector3(-30,0,0);
-				Bus_ [4].transform.eulerAngles = R_1_3_Pos.transform.eulerAngles + new Vector3 (0, 0, 0);
+				Bus_ [4].transform.eulerAngles = R_1_3_Pos.transform.eulerAngles;
 			}
 
 		}
@@ -318,7 +318,7 @@ public class Gmae_Palye : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("Rac_Level_is") == 3||PlayerPrefs.GetInt ("Rac_Level_is") == 2) {
 
 				Bus_ [5].transform.position = R_1_3_Pos.transform.position+ new Vector3(-30,0,0);
-				Bus_ [5].transform.eulerAngles = R_1_3_Pos.transform.eulerAngles + new Vector3 (0, 0, 0);
+				Bus_ [5].transform.eulerAngles = R_1_3_Pos.transform.eulerAngles;
 			}
 
 		}
