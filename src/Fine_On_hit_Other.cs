@@ -390,7 +390,6 @@ public class Fine_On_hit_Other : MonoBehaviour
 
 		int m;
 		int take_time;
-		int take_time_Main;
 		// A stored start of 0 means no stop has happened yet, so the level's full time is used as
 		// the start instead.
 		if (PlayerPrefs.GetInt ("Start_ing_time_IS") == 0) {
@@ -417,7 +416,6 @@ public class Fine_On_hit_Other : MonoBehaviour
 
 
 
-		take_time_Main = PlayerPrefs.GetInt ("Time_Is_this");	
 
 
 
