@@ -388,7 +388,7 @@ public class Fine_On_hit_Other : MonoBehaviour
 	void Calculation_Time ()
 	{
 
-		int m;
+		int now_time;
 		int take_time;
 		// A stored start of 0 means no stop has happened yet, so the level's full time is used as
 		// the start instead.
@@ -420,25 +420,25 @@ public class Fine_On_hit_Other : MonoBehaviour
 
 
 		
-		m = (int)Timer.time_obj.Current_Time;	
+		now_time = (int)Timer.time_obj.Current_Time;	
 
 
 
 
 
 		if (take_time >= 0) {
-			int s_NUM;
-			s_NUM = take_time - m;
+			int gap_NUM;
+			gap_NUM = take_time - now_time;
 
 		
 		
-			if (s_NUM < 30) {
+			if (gap_NUM < 30) {
 
-				int subtrack_Num;
-				subtrack_Num = (30 - s_NUM);
+				int early_NUM;
+				early_NUM = (30 - gap_NUM);
 
 
-				for (int i = 0; i < subtrack_Num; i++) {
+				for (int i = 0; i < early_NUM; i++) {
 					PlayerPrefs.SetInt ("Extra_POINT", PlayerPrefs.GetInt ("Extra_POINT") + 1);
 					PlayerPrefs.SetInt ("Current_Scroe", PlayerPrefs.GetInt ("Current_Scroe") + 1);
 				}
@@ -446,15 +446,15 @@ public class Fine_On_hit_Other : MonoBehaviour
 
 			}
 
-			if (s_NUM > 30) {
+			if (gap_NUM > 30) {
 
 
-				int Add_NUM;
+				int late_NUM;
 
-				Add_NUM = s_NUM - 30;
+				late_NUM = gap_NUM - 30;
 
 
-				for (int i = 0; i < Add_NUM; i++) {
+				for (int i = 0; i < late_NUM; i++) {
 					PlayerPrefs.SetInt ("Current_Scroe", PlayerPrefs.GetInt ("Current_Scroe") - 1);
 					PlayerPrefs.SetInt ("Extra_POINT", PlayerPrefs.GetInt ("Extra_POINT") - 1);
 
