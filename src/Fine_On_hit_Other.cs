@@ -249,7 +249,7 @@ public class Fine_On_hit_Other : MonoBehaviour
 
 					Sit_Now = true;
 
-					if (pick_drop == true && pick_drop == true) {
+					if (pick_drop == true) {
 
 
 						Calculation_Time ();
