@@ -177,7 +177,7 @@ public class Fule_Bar : MonoBehaviour
 	}
 
 
-	void Refill ()
+	void Fail_Level ()
 	{
 
 		Panel_Handler.Panel_Handler_obj.FAil_Fun ();
@@ -189,7 +189,7 @@ public class Fule_Bar : MonoBehaviour
 	{
 
 		// An empty tank fails the level only in normal levels; free mode and race levels keep
-		// driving. Update keeps running after this, so Refill is queued again only once the
+		// driving. Update keeps running after this, so Fail_Level is queued again only once the
 		// last one has run.
 		if (Input_2 <= 0.0f) {
 
@@ -198,8 +198,8 @@ public class Fule_Bar : MonoBehaviour
 					gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 				
 
-					if (!IsInvoking ("Refill"))
-						Invoke ("Refill", 0.5f);
+					if (!IsInvoking ("Fail_Level"))
+						Invoke ("Fail_Level", 0.5f);
 				}
 
 			
