@@ -6,9 +6,6 @@ using UnityEngine;
 /// </summary>
 public class Indicator_Bus : MonoBehaviour {
 
-	public Indicator_Bus(){
-	}
-
 	// Use this for initialization
 	void Start () {
 	
