@@ -63,7 +63,7 @@ public class AI_Cars : MonoBehaviour {
             // effect at once.
             ms_agent.SetDestination(ms_allPoints[ms_currentPoint].transform.position);
 
-            Vector3 EndDist = ms_agent.pathEndPosition;
+            Vector3 EndPos = ms_agent.pathEndPosition;
 
             if (!ms_agent.hasPath)
             {
@@ -72,7 +72,7 @@ public class AI_Cars : MonoBehaviour {
 
             // A point counts as reached within 5 units of the path end, measured to
             // pathEndPosition rather than the waypoint itself, once its path is found.
-            if (!ms_agent.pathPending && Vector3.Distance(transform.position, EndDist) < 5)
+            if (!ms_agent.pathPending && Vector3.Distance(transform.position, EndPos) < 5)
             {
 
                 // After the last waypoint the route wraps to index 0, so a route of 4 points runs
