@@ -126,7 +126,7 @@ public class Level
 		Setup.Level1_Instruct3 = Make ("Level1_Instruct3");
 		Setup.Level1_Instruct4 = Make ("Level1_Instruct4");
 
-		Environment = Make ("Camera_Envirorment", true).AddComponent<Camera_Envirorment> ();
+		Environment = Add<Camera_Envirorment> ("Camera_Envirorment");
 		Environment.Directional_light = Make ("Directional_light", true);
 		Environment.Directional_light.AddComponent<Light> ();
 		for (int i = 0; i < 5; i++)
