@@ -113,14 +113,15 @@ public class DrivingTests : Fresh
 		Slider_Fun gears = Make<Slider_Fun> ();
 		RCCCarControllerV2 car = Make<RCCCarControllerV2> ();
 		Begin (gears, car);
+		GameObject[] all = { gears.Button_P, gears.Button_R, gears.Button_D, gears.Gas_disbale };
 		gears.Car_Park ();
-		Assert.Equal (new[] { 0, 3 }, Active (new[] { gears.Button_P, gears.Button_R, gears.Button_D, gears.Gas_disbale }));
+		Assert.Equal (new[] { 0, 3 }, Active (all));
 		Assert.Equal ("P", car.gear);
 		gears.Slider_Revers ();
-		Assert.Equal (new[] { 1 }, Active (new[] { gears.Button_P, gears.Button_R, gears.Button_D, gears.Gas_disbale }));
+		Assert.Equal (new[] { 1 }, Active (all));
 		Assert.Equal ("R", car.gear);
 		gears.Slider_Direct ();
-		Assert.Equal (new[] { 2 }, Active (new[] { gears.Button_P, gears.Button_R, gears.Button_D, gears.Gas_disbale }));
+		Assert.Equal (new[] { 2 }, Active (all));
 		Assert.Equal ("D", car.gear);
 	}
 
